@@ -19,6 +19,6 @@ public class Billboard : MonoBehaviour
     {
         // Runs after all movement so the sprite faces along the camera's view direction in the
         // same frame.
-        transform.forward = -Camera.main.transform.forward;
+        transform.forward = Camera.main.transform.forward;
     }
 }

@@ -1,0 +1,13 @@
+/// <summary>
+/// The player's saved totals.
+/// </summary>
+public class PlayerData
+{
+    public static PlayerData Instance
+    {
+        get;
+        internal set;
+    } = new PlayerData();
+
+    public int gold;
+}

@@ -1,0 +1,16 @@
+// Stand-in for the Master Audio plug-in: no audio device, so it records and prints the sound and where it plays.
+using System;
+using UnityEngine;
+
+namespace DarkTonic.MasterAudio;
+
+public static class MasterAudio
+{
+    public static string lastPlayed;
+
+    public static void PlaySound3DAndForget(string sType, Transform sourceTrans)
+    {
+        lastPlayed = sType + " at " + sourceTrans.position;
+        Console.WriteLine("Master Audio plays " + lastPlayed);
+    }
+}
