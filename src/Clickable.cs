@@ -17,5 +17,10 @@ public abstract class Clickable : MonoBehaviour
 	
 	}
 
+    void OnMouseDown()
+    {
+        OnClick();
+    }
+
     public abstract void OnClick();
 }

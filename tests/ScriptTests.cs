@@ -81,6 +81,22 @@ public class ScriptTests
     }
 
     [Fact]
+    public void CoinClickAddsGoldAndIsRemovedAtTheFramesEnd()
+    {
+        Make<PlayerHuman>();
+        Coin coin = Make<Coin>(2);
+        coin.gameObject.AddComponent<Collider>();
+        int gold = PlayerData.Instance.gold;
+        coin.gameObject.SendMessage("OnMouseDown");
+        Assert.Equal(gold + 1, PlayerData.Instance.gold);
+        Assert.Equal(1, PlayerHuman.Instance.ConquestGold);
+        Assert.Equal("Coin Collect at (2, 0, 0)", DarkTonic.MasterAudio.MasterAudio.lastPlayed);
+        Assert.True(coin);
+        Engine.Frame(0.1f);
+        Assert.False(coin);
+    }
+
+    [Fact]
     public void CooldownIsNotReadyUntilItsTimeHasPassed()
     {
         Shot shot = Make<Shot>();
