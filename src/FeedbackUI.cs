@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class FeedbackUI : MonoBehaviour
 {
-    private const string FeedbackServerUrl = "https://api.feedback.example/feedback/v1/feedback";
+    public string FeedbackServerUrl = "https://api.feedback.example/feedback/v1/feedback";
 
     public int promoId;
 

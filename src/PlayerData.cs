@@ -1,6 +1,3 @@
-/// <summary>
-/// The player's saved totals.
-/// </summary>
 public class PlayerData
 {
     public static PlayerData Instance

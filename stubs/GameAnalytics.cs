@@ -1,20 +1,16 @@
-// Stand-in for the GameAnalytics plug-in: records and prints each design event instead of sending it.
+// Stand-in for the GameAnalytics plug-in: records and prints each design event.
 using System;
 using System.Collections.Generic;
 
-public static class GA
-{
-    public static class API
-    {
-        public static class Design
-        {
-            public static readonly List<string> events = new List<string>();
+namespace GA.API;
 
-            public static void NewEvent(string eventName)
-            {
-                events.Add(eventName);
-                Console.WriteLine("GameAnalytics design event " + eventName);
-            }
-        }
+public static class Design
+{
+    public static readonly List<string> events = new();
+
+    public static void NewEvent(string eventName)
+    {
+        events.Add(eventName);
+        Console.WriteLine("GameAnalytics design event " + eventName);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Master Audio plug-in: no audio device, so it records and prints the sound and where it plays.
+// Stand-in for the Master Audio plug-in: records and prints each sound and where it plays.
 using System;
 using UnityEngine;
 

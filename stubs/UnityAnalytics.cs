@@ -1,4 +1,4 @@
-// Stand-in for the Unity Analytics plug-in: records and prints each event instead of sending it.
+// Stand-in for the Unity Analytics plug-in: records and prints each event.
 using System;
 using System.Collections.Generic;
 
@@ -14,7 +14,7 @@ public enum AnalyticsResult
 
 public static class UnityAnalytics
 {
-    public static readonly List<string> events = new List<string>();
+    public static readonly List<string> events = new();
     static bool started;
 
     public static AnalyticsResult StartSDK(string appId)
@@ -25,7 +25,7 @@ public static class UnityAnalytics
         }
         if (PlayerPrefs.GetString("UNITY_ANALYTICS_GUID_KEY") == string.Empty)
         {
-            PlayerPrefs.SetString("UNITY_ANALYTICS_GUID_KEY", Guid.NewGuid().ToString("N"));
+            PlayerPrefs.SetString("UNITY_ANALYTICS_GUID_KEY", Guid.NewGuid().ToString());
         }
         started = true;
         return AnalyticsResult.Ok;
@@ -38,7 +38,7 @@ public static class UnityAnalytics
             return AnalyticsResult.NotInitialized;
         }
         events.Add(customEventName + ": " + string.Join(", ", eventData));
-        Console.WriteLine("Unity Analytics event " + events[events.Count - 1]);
+        Console.WriteLine("Unity Analytics event " + events[^1]);
         return AnalyticsResult.Ok;
     }
 }

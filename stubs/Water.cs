@@ -1,4 +1,4 @@
-// Stand-in for the standard water's PlanarReflection and WaterBase: no renderer, so each remembers the tile and camera it was last handed.
+// Stand-in for the standard water: each part remembers the tile and camera last handed to it.
 using UnityEngine;
 
 public class WaterTileListener : MonoBehaviour

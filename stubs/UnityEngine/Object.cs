@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: its object model (objects, game objects, components, behaviours).
+// Stand-in for the Unity engine: objects, components, coroutines, vectors and box colliders.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,16 +35,17 @@ public class Object
 
     public static void DontDestroyOnLoad(Object target)
     {
-        Engine.kept.Add(target.owner);
+        target.owner.kept = true;
     }
 
     public static Object Instantiate(Object original)
     {
-        GameObject source = (GameObject)original;
-        GameObject copy = new GameObject(source.name + "(Clone)");
-        foreach (Component component in source.components)
+        GameObject copy = new GameObject(original.name + "(Clone)");
+        foreach (Component component in ((GameObject)original).components)
         {
-            copy.Add(component.Clone());
+            Component clone = (Component)component.MemberwiseClone();
+            clone.awake = clone.started = false;
+            copy.Add(clone);
         }
         return copy;
     }
@@ -52,7 +54,8 @@ public class Object
 public class GameObject : Object
 {
     internal string objectName;
-    internal List<Component> components = new List<Component>();
+    internal bool kept;
+    internal List<Component> components = new();
     public Transform transform = new Transform();
     public int layer;
 
@@ -85,7 +88,7 @@ public class GameObject : Object
 
     void Wake()
     {
-        if (activeSelf && Engine.objects.Contains(this))
+        if (activeSelf)
         {
             foreach (Component component in components.Where(c => !c.awake).ToList())
             {
@@ -150,34 +153,19 @@ public class Component : Object
     {
         return GetComponent<T>() ?? transform.children.Select(child => child.GetComponentInChildren<T>()).FirstOrDefault(found => found != null);
     }
-
-    internal Component Clone()
-    {
-        Component copy = (Component)MemberwiseClone();
-        copy.awake = copy.started = false;
-        return copy;
-    }
 }
 
 public class Transform : Component
 {
     public Vector3 position;
-    public Vector3 forward = new Vector3(0, 0, 1);
+    public Vector3 forward;
     public Vector3 localScale = Vector3.one;
-    internal List<Transform> children = new List<Transform>();
+    internal List<Transform> children = new();
 
-    public Transform parent
-    {
-        get;
-        private set;
-    }
+    public Transform parent;
 
     public void SetParent(Transform newParent)
     {
-        if (parent != null)
-        {
-            parent.children.Remove(this);
-        }
         parent = newParent;
         newParent.children.Add(this);
     }
@@ -198,5 +186,110 @@ public class MonoBehaviour : Component
     public void StopCoroutine(string methodName)
     {
         Engine.routines.RemoveAll(r => r.owner == this && r.name == methodName);
+    }
+}
+
+public struct Vector3
+{
+    public static readonly Vector3 zero = new Vector3();
+    public static readonly Vector3 one = new Vector3(1, 1, 1);
+
+    public float x;
+    public float y;
+    public float z;
+
+    public Vector3(float x, float y, float z)
+    {
+        this.x = x;
+        this.y = y;
+        this.z = z;
+    }
+
+    public Vector3 normalized
+    {
+        get
+        {
+            return this * (1 / Distance(this, zero));
+        }
+    }
+
+    public static float Distance(Vector3 a, Vector3 b)
+    {
+        Vector3 d = a - b;
+        return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
+    }
+
+    public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
+    {
+        return a + (b - a) * Mathf.Clamp(t, 0, 1);
+    }
+
+    public static Vector3 operator +(Vector3 a, Vector3 b)
+    {
+        return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+    }
+
+    public static Vector3 operator -(Vector3 a, Vector3 b)
+    {
+        return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+    }
+
+    public static Vector3 operator -(Vector3 a)
+    {
+        return new Vector3(-a.x, -a.y, -a.z);
+    }
+
+    public static Vector3 operator *(Vector3 a, float d)
+    {
+        return new Vector3(a.x * d, a.y * d, a.z * d);
+    }
+
+    public override string ToString()
+    {
+        return "(" + x + ", " + y + ", " + z + ")";
+    }
+}
+
+public static class Mathf
+{
+    public static float Clamp(float value, float min, float max)
+    {
+        return Math.Max(min, Math.Min(max, value));
+    }
+}
+
+public struct LayerMask
+{
+    public int value;
+
+    public static implicit operator int(LayerMask mask)
+    {
+        return mask.value;
+    }
+
+    public static implicit operator LayerMask(int value)
+    {
+        return new LayerMask { value = value };
+    }
+}
+
+public class Collider : Component
+{
+    public Vector3 size = Vector3.one;
+
+    public Vector3 ClosestPointOnBounds(Vector3 position)
+    {
+        Vector3 low = transform.position - size * 0.5f;
+        Vector3 high = transform.position + size * 0.5f;
+        return new Vector3(Mathf.Clamp(position.x, low.x, high.x), Mathf.Clamp(position.y, low.y, high.y), Mathf.Clamp(position.z, low.z, high.z));
+    }
+}
+
+public static class Physics
+{
+    public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
+    {
+        return Engine.objects.Where(o => o.activeSelf && (layerMask & 1 << o.layer) != 0).SelectMany(o => o.components.OfType<Collider>())
+            .Where(c => Vector3.Distance(c.ClosestPointOnBounds(position), position) <= radius).ToArray();
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's UI components (no renderer: they hold their values).
+// Stand-in for the Unity engine's UI components.
 namespace UnityEngine.UI;
 
 public class Text : MonoBehaviour
