@@ -289,7 +289,6 @@ public static class Physics
 {
     public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
     {
-        return Engine.objects.Where(o => o.activeSelf && (layerMask & 1 << o.layer) != 0).SelectMany(o => o.components.OfType<Collider>())
-            .Where(c => Vector3.Distance(c.ClosestPointOnBounds(position), position) <= radius).ToArray();
+        return Engine.Live().OfType<Collider>().Where(c => (layerMask & 1 << c.gameObject.layer) != 0 && Vector3.Distance(c.ClosestPointOnBounds(position), position) <= radius).ToArray();
     }
 }
