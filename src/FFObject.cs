@@ -19,14 +19,14 @@ public class FFObject : MonoBehaviour
             // Objects with a scene parent keep it unless ignoreSceneParent is set.
             if (!transform.parent || ignoreSceneParent)
             {
-                GameObject jumpObject = GameObject.Find(parentName);
+                GameObject parentObject = GameObject.Find(parentName);
 
-                if (!jumpObject)
+                if (!parentObject)
                 {
-                    jumpObject = new GameObject(parentName);
+                    parentObject = new GameObject(parentName);
                 }
 
-                transform.SetParent(jumpObject.transform);
+                transform.SetParent(parentObject.transform);
                 // Resets scale, which SetParent would otherwise adjust to keep the world size
                 // under a scaled parent.
                 transform.localScale = Vector3.one;
