@@ -37,7 +37,7 @@ public class FeedbackUI : MonoBehaviour
         sendButton.interactable = false;
 
         // Send the request made up of promotion, game and comments
-        SubmitSurvey(string.Format("{0}", comments.text));
+        SubmitSurvey(comments.text);
     }
 
     // Sends the feedback to the server
