@@ -58,9 +58,7 @@ public class CameraController : MonoBehaviour
     {
         if (followObject)
         {
-            Vector3 position = followObject.transform.position + followOffset;
-
-            transform.position = position;
+            transform.position = followObject.transform.position + followOffset;
         }
     }
 
