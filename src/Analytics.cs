@@ -45,16 +45,14 @@ public class Analytics : MonoBehaviour
     void Start ()
     {
         Debug.Log("Starting Unity Analytics...");
+        // The result is stored so that the debug overlay can show whether the SDK started.
+        lastResult = UnityAnalytics.StartSDK("YOUR_UNITY_ANALYTICS_PROJECT_ID");
+        CustomEvent("platformInfo", new Dictionary<string, object>
         {
-            // The result is stored so that the debug overlay can show whether the SDK started.
-            lastResult = UnityAnalytics.StartSDK("YOUR_UNITY_ANALYTICS_PROJECT_ID");
-            CustomEvent("platformInfo", new Dictionary<string, object>
-            {
-                { "url", Application.absoluteURL},
-                { "platform", Application.platform},
-                });
-            Debug.Log(lastResult.ToString());
-        }
+            { "url", Application.absoluteURL},
+            { "platform", Application.platform},
+        });
+        Debug.Log(lastResult.ToString());
     }
 
     // Update is called once per frame
